@@ -22,6 +22,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn.Tests
     {
         public static readonly Excel.Application Excel = new Excel.Application();
         public static readonly RibbonBase Ribbon = new ThisAddIn().Start(Excel).Single();
+        public static readonly string VonNachDemStart = Komponente<RibbonEditBox>("txb_uberprufungVon").Text;
 
         /// <summary>Copies an example workbook to a new name, changes it, and makes it the active workbook.</summary>
         public static string Oeffnen(string beispiel, Action<XLWorkbook> aendern = null)

@@ -17,7 +17,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn.Tests
         public void StartLaedtDasRibbon()
         {
             Assert.Same(AddIn.Excel, ThisAddIn.meMain.Application);
-            Assert.Equal("6", AddIn.Komponente<RibbonEditBox>("txb_uberprufungVon").Text);
+            Assert.Equal("6", AddIn.VonNachDemStart);
             Assert.Equal(MarkosList.Makros.Select(m => m.Key + "=" + m.Value),
                 AddIn.Komponente<RibbonDropDown>("drpdwnMakros").Items.Select(i => i.Label + "=" + i.Tag));
             Assert.Equal(4, MarkosList.Makros.Count);
