@@ -15,7 +15,6 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
     public class CTRLScriptuberprufen
     {
         Worksheet wsPrg;
-        int zeileVon;
         Action<String> CB;
         List<int> lFehlerZeilen = new List<int>();
 
@@ -33,7 +32,6 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
 
         public void startUberprufung(int zeileVon, int zeileBis, Action<String> CB)
         {
-            this.zeileVon = zeileVon;
             this.CB = CB;
             List<Befehl> befehle;
             string typ;
@@ -53,7 +51,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
 
         public void cbFehlerGefunden(int position, Befehl b, int paramPosition)
         {
-            lFehlerZeilen.Add(zeileVon + b.excelZeile);
+            lFehlerZeilen.Add(konstanten.ErsteScriptZeile + b.excelZeile);
         }
 
         public void cbEnde(int back)

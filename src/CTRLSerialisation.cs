@@ -111,18 +111,20 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
             {
                 if (lFehler.Count > 0) {
                     MessageBox.Show("Script enthält Fehler. Bitte überpüfen Sie das Script", "Fehler");
+                    CB?.Invoke("Kann nicht angezeigt werden");
                 }
                 else
                 {
                     DateTime exportdatetime = DateTime.Now;
                     Script s = new Script(befehle, typ, exportdatetime, querverweise, headerinfos);
                     string s1 = wrkSerializer.Seialisation(s, fullpath);
-                    // A non-empty result is an error text, but the steps below still record the
-                    // export date and copy the file.
+                    // A non-empty result is an error text; then the export date is not recorded and
+                    // the file is not copied.
                     if(s1 != "")
                     {
                         MessageBox.Show(s1, "Fehler");
                         CB?.Invoke(s1);
+                        return;
                     }
                     try {
                         // The key replaces every "xlsm" in the name with "script", e.g.

@@ -29,8 +29,17 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                     this.setAktText("Überprüfung Gestartet");
                     this.wb = ThisAddIn.meMain.Application.ActiveWorkbook;
 
-                    int inta = (int)(this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1);
-                    int intb = (int)(this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue);
+                    int inta, intb;
+                    try
+                    {
+                        inta = (int)(this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1);
+                        intb = (int)(this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Fehler");
+                        return;
+                    }
 
                     CTRLScriptuberprufen uberp = new CTRLScriptuberprufen(wb);
                     uberp.startUberprufung(inta, intb, this.setAktText);
@@ -48,8 +57,17 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                 this.setAktText("Export Gestartet");
                 this.wb = ThisAddIn.meMain.Application.ActiveWorkbook;
 
-                int inta = (int)(this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1);
-                int intb = (int)(this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue);
+                int inta, intb;
+                try
+                {
+                    inta = (int)(this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1);
+                    intb = (int)(this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Fehler");
+                    return;
+                }
 
                 CTRLSerialisation ser = new CTRLSerialisation(wb);
 
@@ -80,6 +98,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                 }
                 catch (Exception ex)
                 {
+                    this.lbl_autor.Label = "Kann nicht angezeigt werden";
                 }
             }
         }

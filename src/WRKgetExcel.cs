@@ -83,7 +83,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                     }
 
                     Befehl b = new Befehl(nr, befehl, messwert, strom);
-                    b.excelZeile = prgReihe - 1;
+                    b.excelZeile = prgReihe - 1 + exOffset;
 
                     //zusaetzliche Infos falls notwendig
                     if (mitInfos)
@@ -97,7 +97,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                         }
 
                         List<string> infos = new List<string>();
-                        for (int prgSpalte = 15; (prgSpalte < 61) && (prgSpalte < prgValue.GetLength(1)); prgSpalte++)
+                        for (int prgSpalte = 15; (prgSpalte < 61) && (prgSpalte <= prgValue.GetLength(1)); prgSpalte++)
                         {
                             v = prgValue[prgReihe, prgSpalte];
                             if (v != null)
@@ -140,7 +140,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
             List<SchemaQV> schemaUndQV = new List<SchemaQV>();
             
             int schema, qv;
-            if (((string)wsQv.Cells[1, 2].Value).ToUpper() == "X")
+            if (Convert.ToString((object)wsQv.Cells[1, 2].Value).ToUpper() == "X")
             {
                 schema = 2;
                 qv = 3;

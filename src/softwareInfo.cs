@@ -1,6 +1,6 @@
 /*
  * Shows the software version and lets a developer choose an executable location, stored as the
- * number 0, 1 or 2 in the exeLoc user setting. The constructor selects the radio button that
+ * number 0, 1 or 2 in the exeLoc user setting. The constructor checks the radio button that
  * matches the saved number. Each button's CheckedChanged handler writes its own number back and
  * saves it at once. The location group stays hidden until the login button finds the expected
  * password text.
@@ -21,17 +21,17 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
             this.TopMost = true;
             txbSwVersion.Text = "v1.8";
             savedExeLoc = Properties.Settings.Default.exeLoc;
-            // A saved value outside 0 to 2 leaves every button unselected.
+            // A saved value outside 0 to 2 leaves every button unchecked.
             switch (savedExeLoc)
             {
                 case 0:
-                    rdioTelvimex.Select();
+                    rdioTelvimex.Checked = true;
                     break;
                 case 1:
-                    rdioBA.Select();
+                    rdioBA.Checked = true;
                     break;
                 case 2:
-                    rdioExt.Select();
+                    rdioExt.Checked = true;
                     break;
                 default:
                     break;

@@ -37,6 +37,12 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn.Tests
             Assert.Equal("Export Beendet", AddIn.Label("lbl_akt"));
             string lokal = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "RGPGlib", AppConf.AppTyp.ToString(), Path.GetFileName(scriptDatei));
             Assert.Equal(File.ReadAllText(scriptDatei), File.ReadAllText(lokal));
+
+            // without "X" in B1 of sheet "QV", column 2 holds the cross reference and column 3 the schema
+            scriptDatei = Path.ChangeExtension(AddIn.Oeffnen("Beispiel.xlsm", m => m.Worksheet("QV").Cell(1, 2).Clear()), "script");
+            Assert.Empty(AddIn.Klicken("btn_export"));
+            SchemaQV erster = Lesen(scriptDatei).querverweise[0];
+            Assert.Equal("S2 Q2", erster.qv + " " + erster.schema);
         }
 
         [Fact]
@@ -44,7 +50,9 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn.Tests
         {
             string scriptDatei = Path.ChangeExtension(AddIn.Oeffnen("Beispiel.xlsm"), "script");
             Assert.Empty(AddIn.Klicken("btn_export", "9", "10"));
-            Assert.Equal(new[] { 1, 4, 5 }, Lesen(scriptDatei).befehle.Select(b => b.zeile));
+            Script script = Lesen(scriptDatei);
+            Assert.Equal(new[] { 1, 4, 5 }, script.befehle.Select(b => b.zeile));
+            Assert.Equal(new[] { 0, 3, 4 }, script.befehle.Select(b => b.excelZeile));
         }
 
         [Fact]
@@ -53,11 +61,20 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn.Tests
             string datei = AddIn.Oeffnen("Beispiel.xlsm", m => m.Worksheet("prg").Cell(9, 1).Value = 9);
             Assert.Equal("Fehler: Script enthält Fehler. Bitte überpüfen Sie das Script", AddIn.Klicken("btn_export").Single());
             Assert.False(File.Exists(Path.ChangeExtension(datei, "script")));
+            Assert.Equal("Kann nicht angezeigt werden", AddIn.Label("lbl_exportZeit"));
+            Assert.Equal("Export Beendet", AddIn.Label("lbl_akt"));
 
             datei = AddIn.Oeffnen("Beispiel.xlsm", m => m.Worksheet("QV").Name = "Querverweise");
             List<string> meldungen = AddIn.Klicken("btn_export");
             Assert.StartsWith("Fehler: Die Arbeitsmappen sind wahrscheindlich nicht korrekt bennant", meldungen[0]);
             Assert.False(File.Exists(Path.ChangeExtension(datei, "script")));
+
+            // a script file that can't be written records no export time
+            datei = AddIn.Oeffnen("Beispiel.xlsm");
+            Directory.CreateDirectory(Path.ChangeExtension(datei, "script"));
+            Assert.StartsWith("Fehler: ", Assert.Single(AddIn.Klicken("btn_export")));
+            AddIn.Klicken("btn_metaAbfragen");
+            Assert.Equal("", AddIn.Label("lbl_exportZeit"));
         }
 
         [Fact]
