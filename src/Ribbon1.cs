@@ -9,7 +9,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
         private void Ribbon1_Load(object sender, Microsoft.Office.Tools.Ribbon.RibbonUIEventArgs e)
         {
             AppConf.AppTyp = Properties.Settings.Default.exeLoc;
-            this.txb_uberprufungVon.Text = ((2) + (4)).ToString();
+            this.txb_uberprufungVon.Text = konstanten.ErsteScriptZeile.ToString();
 
             MarkosList.CreateDic();
 

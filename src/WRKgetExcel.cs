@@ -26,9 +26,9 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
         public static List<Befehl> getBefehlVonExcel(Worksheet wsPrg, int zeileVon, int zeileBis, bool mitInfos)
         {
 
-            int exOffset = zeileVon - 6; // 0 = Exceleintrag in Zeile 6           
+            int exOffset = zeileVon - konstanten.ErsteScriptZeile; // 0 = Exceleintrag in Zeile 6           
 
-            Range prgBegin = wsPrg.Cells[(zeileVon != 0) ? zeileVon : 6, 1];
+            Range prgBegin = wsPrg.Cells[(zeileVon != 0) ? zeileVon : konstanten.ErsteScriptZeile, konstanten.BefehlZeileSpalte];
             string readFrom = prgBegin.Address[Type.Missing, Type.Missing, XlReferenceStyle.xlA1, Type.Missing, Type.Missing];
             Range prgEnde;
             string readTo;
@@ -58,7 +58,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                 string messwert = "";
                 List<string> strom = new List<string>();
 
-                object v = prgValue[prgReihe, 1];
+                object v = prgValue[prgReihe, konstanten.BefehlZeileSpalte];
                 if ((v != null) && (v.GetType() == typeof(Double)))
                     nrD = Convert.ToDouble(v);
 
@@ -67,17 +67,17 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                 {
                     nr = Convert.ToInt32(nrD);
 
-                    v = prgValue[prgReihe, 2];
+                    v = prgValue[prgReihe, konstanten.BefehlnameSpalte];
                     if ((v != null) && (v.GetType() == typeof(string)))
                         befehl = (string)v;
 
-                    v = prgValue[prgReihe, 3];
+                    v = prgValue[prgReihe, konstanten.BefehlBemerkungSpalte];
                     if ((v != null) && (v.GetType() == typeof(string)))
                         messwert = (string)v;
 
                     for (int strProg = 0; strProg < 10; strProg++)
                     {
-                        v = prgValue[prgReihe, 4 + strProg];
+                        v = prgValue[prgReihe, konstanten.ErsteBefehlParameterSpalte + strProg];
                         if (v != null && ((v.GetType() == typeof(string)) || (v.GetType() == typeof(Double))))
                             strom.Add(v.ToString());
                     }
@@ -92,7 +92,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                         {
                             int bg = Convert.ToInt32(cells.Cells[prgReihe, prgSpalte].Interior.Color);
 
-                            if (bg != 16777215 && !"".Contains("{" + prgSpalte.ToString() + "}"))
+                            if (bg != 16777215 && !konstanten.InfoUnbenutzt.Contains("{" + prgSpalte.ToString() + "}"))
                                 b.colors.Add(new ZellenFarbe(bg, prgSpalte));
                         }
 
@@ -107,11 +107,11 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                         }
                         b.infos = infos;
 
-                        v = prgValue[prgReihe, 14];
+                        v = prgValue[prgReihe, konstanten.infoSpule];
                         if (v != null)
                             b.infoSpule = Convert.ToString(v);
 
-                        v = prgValue[prgReihe, 16];
+                        v = prgValue[prgReihe, konstanten.infoRelaisNr];
                         if (v != null)
                             b.infoRelaisNr = Convert.ToString(v);
                     }
@@ -130,7 +130,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
 
         public static List<SchemaQV> getQuerverweiseVonExcle(Worksheet wsQv)
         {          
-            Range qvBegin = wsQv.Cells[2, 1];
+            Range qvBegin = wsQv.Cells[konstanten.EsteZeileQuerverweis, konstanten.QVBlattSpalte];
             string readFrom = qvBegin.Address[Type.Missing, Type.Missing, XlReferenceStyle.xlA1, Type.Missing, Type.Missing];
             Range qvEnde = wsQv.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Type.Missing);
 
@@ -153,7 +153,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
 
             for (int y = 1; y <= qvVal.GetLength(0); y++)                     
             {
-                SchemaQV s = new SchemaQV(Convert.ToString(qvVal[y, 1]), Convert.ToString(qvVal[y, qv]), Convert.ToString(qvVal[y, schema]), Convert.ToString(qvVal[y, 4]), Convert.ToString(qvVal[y, 5]), Convert.ToString(qvVal[y, 6]));
+                SchemaQV s = new SchemaQV(Convert.ToString(qvVal[y, konstanten.QVBlattSpalte]), Convert.ToString(qvVal[y, qv]), Convert.ToString(qvVal[y, schema]), Convert.ToString(qvVal[y, konstanten.QVKlemmeSpalte]), Convert.ToString(qvVal[y, konstanten.QVPunktSpalte]), Convert.ToString(qvVal[y, konstanten.QVRelaisSpalte]));
                 schemaUndQV.Add(s);
             }
             
@@ -164,7 +164,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
         {
             try
             {
-                Range rgeType = wsPrg.Cells[2, 2];
+                Range rgeType = wsPrg.Cells[konstanten.SatztypZeile, konstanten.SatztypSpalte];
                 string t = Convert.ToString(rgeType.Value);
                 return (t.Length < 2) ? "0" + t : t;
             }
@@ -177,8 +177,8 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
         public static string getProtokoll(Worksheet wsProt)
         {
             string protString = "";
-            Range prot1Begin = wsProt.Cells[1, 2];
-            Range prot1Ende = wsProt.Cells[15, 2];
+            Range prot1Begin = wsProt.Cells[konstanten.ErsteZeileProtokollInfo, konstanten.spalteProtokollInfo];
+            Range prot1Ende = wsProt.Cells[konstanten.letzteZeileProtokollInfo, konstanten.spalteProtokollInfo];
             Range prot1 = wsProt.Range[prot1Begin, prot1Ende];
 
             foreach (Range zelle in prot1.Cells)
@@ -186,9 +186,9 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                 protString += Convert.ToString(zelle.Value);
             }
 
-            Range prot2Begin = wsProt.Cells[17, 1];
+            Range prot2Begin = wsProt.Cells[konstanten.ErsteZeileProtokoll, 1];
             Range prot2Spalte = wsProt.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Type.Missing);
-            Range prot2Ende = wsProt.Cells[prot2Spalte.Row, 10];
+            Range prot2Ende = wsProt.Cells[prot2Spalte.Row, konstanten.LetzteSpalteProtokoll];
             Range prot2 = wsProt.Range[prot2Begin, prot2Ende];
 
             foreach (Range zelle in prot2.Cells)
