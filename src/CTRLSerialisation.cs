@@ -26,7 +26,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
         /// Filled only by cbFehlerGefundenueberpruefung and never cleared in this class, so it
         /// gathers positions over every run on one instance.
         /// </summary>
-        List<int> lFehler = new System.Collections.Generic.List<int>();
+        List<int> lFehler = new List<int>();
 
         List<Befehl> befehle = null;
         List<SchemaQV> querverweise = null;
@@ -61,7 +61,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
             this.ExcelFilename = ExcelFilename;
             this.fullpath = fullpath;
             try{
-                befehle = new System.Collections.Generic.List<Befehl>();
+                befehle = new List<Befehl>();
                 // Unless the range starts at the first script row, that row is read first so the
                 // export always begins with it, e.g. rows 10 to 20 give row 6 followed by rows 10
                 // to 20.

@@ -32,8 +32,8 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                     int inta, intb;
                     try
                     {
-                        inta = (int)(this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1);
-                        intb = (int)(this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue);
+                        inta = this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1;
+                        intb = this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue;
                     }
                     catch (Exception ex)
                     {
@@ -60,8 +60,8 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                 int inta, intb;
                 try
                 {
-                    inta = (int)(this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1);
-                    intb = (int)(this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue);
+                    inta = this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1;
+                    intb = this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue;
                 }
                 catch (Exception ex)
                 {
@@ -96,7 +96,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                 {
                     this.lbl_autor.Label = Convert.ToString(wb.BuiltinDocumentProperties["Last Author"].Value);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     this.lbl_autor.Label = "Kann nicht angezeigt werden";
                 }
@@ -108,7 +108,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
             if (ThisAddIn.meMain != null)
             {
                 this.wb = ThisAddIn.meMain.Application.ActiveWorkbook;
-                CTRLintegritaet ck = new CTRLintegritaet(this.wb);
+                new CTRLintegritaet(this.wb);
             }
             
         }

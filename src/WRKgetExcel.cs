@@ -29,9 +29,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
             int exOffset = zeileVon - konstanten.ErsteScriptZeile; // 0 = Exceleintrag in Zeile 6           
 
             Range prgBegin = wsPrg.Cells[(zeileVon != 0) ? zeileVon : konstanten.ErsteScriptZeile, konstanten.BefehlZeileSpalte];
-            string readFrom = prgBegin.Address[Type.Missing, Type.Missing, XlReferenceStyle.xlA1, Type.Missing, Type.Missing];
             Range prgEnde;
-            string readTo;
 
             //Excel-Inhalt einlesen
             if (zeileBis == Int32.MaxValue)
@@ -42,7 +40,6 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
             {
                 prgEnde = wsPrg.Cells[zeileBis, 60];
             }
-            readTo = prgEnde.Address[Type.Missing, Type.Missing, XlReferenceStyle.xlA1, Type.Missing, Type.Missing];
 
             Range cells = wsPrg.Range[prgBegin, prgEnde];
             object[,] prgValue = cells.Value;
@@ -131,7 +128,6 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
         public static List<SchemaQV> getQuerverweiseVonExcle(Worksheet wsQv)
         {          
             Range qvBegin = wsQv.Cells[konstanten.EsteZeileQuerverweis, konstanten.QVBlattSpalte];
-            string readFrom = qvBegin.Address[Type.Missing, Type.Missing, XlReferenceStyle.xlA1, Type.Missing, Type.Missing];
             Range qvEnde = wsQv.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Type.Missing);
 
             Range qvRge = wsQv.Range[qvBegin, qvEnde];

@@ -14,8 +14,6 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlCellType { xlCellTypeLastCell = 11 }
 
-    public enum XlReferenceStyle { xlA1 = 1 }
-
     public class Application
     {
         /// <summary>The workbook the add-in works on; the host opens one and sets it here.</summary>
@@ -123,8 +121,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count => (zeile2 - zeile1 + 1) * (spalte2 - spalte1 + 1);
 
-        public AddressIndexer Address => new AddressIndexer("$" + XLHelper.GetColumnLetterFromNumber(spalte1) + "$" + zeile1);
-
         /// <summary>A double for a number, a string for text, null for an empty cell; a 1-based array for several cells.</summary>
         public dynamic Value
         {
@@ -166,18 +162,6 @@ namespace Microsoft.Office.Interop.Excel
                 return wert.GetNumber();
             return wert.ToString();
         }
-    }
-
-    public class AddressIndexer
-    {
-        private readonly string adresse;
-
-        public AddressIndexer(string adresse)
-        {
-            this.adresse = adresse;
-        }
-
-        public string this[object rowAbsolute, object columnAbsolute, XlReferenceStyle referenceStyle, object external, object relativeTo] => adresse;
     }
 
     public class Interior
