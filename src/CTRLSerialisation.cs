@@ -117,13 +117,13 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                 {
                     DateTime exportdatetime = DateTime.Now;
                     Script s = new Script(befehle, typ, exportdatetime, querverweise, headerinfos);
-                    string s1 = wrkSerializer.Seialisation(s, fullpath);
+                    string fehlertext = wrkSerializer.Seialisation(s, fullpath);
                     // A non-empty result is an error text; then the export date is not recorded and
                     // the file is not copied.
-                    if(s1 != "")
+                    if(fehlertext != "")
                     {
-                        MessageBox.Show(s1, "Fehler");
-                        CB?.Invoke(s1);
+                        MessageBox.Show(fehlertext, "Fehler");
+                        CB?.Invoke(fehlertext);
                         return;
                     }
                     try {

@@ -13,11 +13,11 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
 
             MarkosList.CreateDic();
 
-            foreach (var markosList in MarkosList.Makros)
+            foreach (var makro in MarkosList.Makros)
             {
                 Microsoft.Office.Tools.Ribbon.RibbonDropDownItem drpDropDownItem = this.Factory.CreateRibbonDropDownItem();
-                drpDropDownItem.Label = markosList.Key;
-                drpDropDownItem.Tag = markosList.Value;
+                drpDropDownItem.Label = makro.Key;
+                drpDropDownItem.Tag = makro.Value;
                 this.drpdwnMakros.Items.Add(drpDropDownItem);
             }
         }
@@ -29,11 +29,11 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                     this.setAktText("Überprüfung Gestartet");
                     this.wb = ThisAddIn.meMain.Application.ActiveWorkbook;
 
-                    int inta, intb;
+                    int zeileVon, zeileBis;
                     try
                     {
-                        inta = this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1;
-                        intb = this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue;
+                        zeileVon = this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1;
+                        zeileBis = this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue;
                     }
                     catch (Exception ex)
                     {
@@ -42,7 +42,7 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                     }
 
                     CTRLScriptuberprufen uberp = new CTRLScriptuberprufen(wb);
-                    uberp.startUberprufung(inta, intb, this.setAktText);
+                    uberp.startUberprufung(zeileVon, zeileBis, this.setAktText);
                 }
 
 
@@ -57,11 +57,11 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
                 this.setAktText("Export Gestartet");
                 this.wb = ThisAddIn.meMain.Application.ActiveWorkbook;
 
-                int inta, intb;
+                int zeileVon, zeileBis;
                 try
                 {
-                    inta = this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1;
-                    intb = this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue;
+                    zeileVon = this.txb_uberprufungVon.Text != "" ? Convert.ToInt32(this.txb_uberprufungVon.Text) : 1;
+                    zeileBis = this.txb_uberprufungBis.Text != "" ? Convert.ToInt32(this.txb_uberprufungBis.Text) : int.MaxValue;
                 }
                 catch (Exception ex)
                 {
@@ -71,9 +71,9 @@ namespace Relaisgruppenprüfgerät_ExcelAddIn
 
                 CTRLSerialisation ser = new CTRLSerialisation(wb);
 
-                string s = wb.Path + "\\" + wb.Name.Replace("xlsm", "script");
+                string scriptPfad = wb.Path + "\\" + wb.Name.Replace("xlsm", "script");
 
-                ser.DoSerialisation(inta,intb,wb.Name,s,this.CbExport);  
+                ser.DoSerialisation(zeileVon,zeileBis,wb.Name,scriptPfad,this.CbExport);  
             }
         }
 
